@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CatepillarFollow : MonoBehaviour {
+
+	void Start () {
+
+	}
+
+	void Update () {
+
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class CatepillarRaycast : MonoBehaviour {
+	public Transform target;
+	public float distance;
+	public RaycastHit2D hit;
+
+	void Start () {
+
+	}
+                          
+	void Update () {
+		hit = Physics2D.Raycast (transform.position, Vector3.down, distance);
+		target.position = hit.point;
+	}
+}

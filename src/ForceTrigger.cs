@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ForceTrigger : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

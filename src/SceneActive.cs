@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class SceneActive : MonoBehaviour {
+    private float ActiveTime;
+    public float activeTime;
+    public GameObject[] sceneObjects;
+    int currentObject = 0;
+
+    void Awake () {
+        ActiveTime = activeTime;
+    }
+
+    void FixedUpdate () {
+        if (currentObject < sceneObjects.Length) {
+            if (Time.time >= ActiveTime) {
+                ActiveTime = activeTime + Time.time;
+                Instantiate(sceneObjects[currentObject], sceneObjects[currentObject].transform.position, sceneObjects[currentObject].transform.rotation);
+                currentObject = currentObject + 1;
+            }
+        }
+        if (currentObject >= sceneObjects.Length) {
+            enabled = false;
+        }
+    }
+}
