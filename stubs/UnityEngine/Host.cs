@@ -214,7 +214,8 @@ namespace UnityEngine {
 			map[source.transform] = copy.transform;
 			foreach (Component c in source.components) {
 				if (c is Transform) continue;
-				Component clone = c is MonoBehaviour ? (Component)Activator.CreateInstance(c.GetType(), true) : (Component)c.CloneRaw();
+				Component clone = IsScript(c) ? (Component)Activator.CreateInstance(c.GetType(), true) : (Component)c.CloneRaw();
+				if (clone is MonoBehaviour behaviour) behaviour.awoken = behaviour.started = false;
 				copy.Attach(clone);
 				map[c] = clone;
 			}
@@ -233,16 +234,18 @@ namespace UnityEngine {
 				target.localScale = transform.localScale;
 				return;
 			}
-			bool script = source is MonoBehaviour;
-			for (Type t = source.GetType(); t != typeof(Component); t = t.BaseType) {
-				bool engine = t.Assembly == typeof(Host).Assembly;
-				if (script && engine && t != typeof(Behaviour)) continue;
+			bool script = IsScript(source);
+			for (Type t = source.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (engine || f.IsPublic || f.IsDefined(typeof(SerializeField), false)) f.SetValue(copy, CopyValue(f.GetValue(source), map));
+					if (!script || f.IsPublic || f.IsDefined(typeof(SerializeField), false)) f.SetValue(copy, CopyValue(f.GetValue(source), map));
 				}
 			}
+			if (source is Behaviour) ((Behaviour)copy).enabled = ((Behaviour)source).enabled;
 			((Component)copy).Cloned();
 		}
+
+		/// <summary>A game script, made anew on Instantiate; engine components are copied whole.</summary>
+		static bool IsScript(Object c) { return c.GetType().Assembly != typeof(Host).Assembly; }
 
 		static object CopyValue(object value, Dictionary<Object, Object> map) {
 			Object obj = value as Object;

@@ -34,11 +34,16 @@ namespace UnityEngine {
 		public static void DestroyObject(Object obj, float t = 0) { Host.Destroy(obj, t); }
 
 		public static T FindObjectOfType<T>() where T : Object {
+			T[] all = FindObjectsOfType<T>();
+			return all.Length > 0 ? all[0] : null;
+		}
+
+		public static T[] FindObjectsOfType<T>() where T : Object {
+			List<T> found = new List<T>();
 			foreach (GameObject go in Host.objects.ToArray()) {
-				T found = go.activeInHierarchy ? go.GetComponent<T>() : null;
-				if (found) return found;
+				if (go.activeInHierarchy) found.AddRange(go.GetComponents<T>());
 			}
-			return null;
+			return found.ToArray();
 		}
 	}
 

@@ -21,6 +21,8 @@ namespace UnityEngine.SceneManagement {
 
 		/// <summary>Host: the name of the scene loaded last.</summary>
 		public static string loadedScene { get; private set; }
+		/// <summary>Host: told each scene's name once it is built.</summary>
+		public static event Action<string> sceneLoaded;
 
 		/// <summary>Host: registers the builder that makes a scene's objects.</summary>
 		public static void Register(string sceneName, Action builder) { builders[sceneName] = builder; }
@@ -45,6 +47,7 @@ namespace UnityEngine.SceneManagement {
 			loadedScene = sceneName;
 			Host.Build(builders[sceneName]);
 			operation.progress = 1;
+			if (sceneLoaded != null) sceneLoaded(sceneName);
 		}
 
 		internal static void Reset() {

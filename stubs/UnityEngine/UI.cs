@@ -103,6 +103,16 @@ namespace UnityEngine.UI {
 	}
 
 	public class Dropdown : Selectable {
-		public int value;
+		int selected;
+		public UnityEvent<int> onValueChanged = new UnityEvent<int>();
+
+		public int value {
+			get { return selected; }
+			set {
+				if (selected == value) return;
+				selected = value;
+				onValueChanged.Invoke(value);
+			}
+		}
 	}
 }
