@@ -17,7 +17,7 @@ public class TankSecondUpdate : MonoBehaviour {
 	public Color normalColor;
 
 	void Awake(){
-		if(PlayerPrefs.GetInt(updateName) == 0){
+		if(PlayerPrefs.GetInt(tankNumber + updateName) == 0){
 			costText.text = updateCost + costString;
 		}
 	}

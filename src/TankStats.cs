@@ -66,7 +66,7 @@ public class TankStats : MonoBehaviour {
 		if(PlayerPrefs.GetFloat("CollectedCoins") > updateCost[currentValue - 1] * costMultiplier){
 
 			PlayerPrefs.SetInt(tankNumber + updateName + "CurrentValue", PlayerPrefs.GetInt(tankNumber + updateName + "CurrentValue") + value);
-			PlayerPrefs.SetFloat("CollectedCoins", PlayerPrefs.GetFloat("CollectedCoins") - Mathf.Round(updateCost[currentValue - 1]));
+			PlayerPrefs.SetFloat("CollectedCoins", PlayerPrefs.GetFloat("CollectedCoins") - Mathf.Round(updateCost[currentValue - 1] * costMultiplier));
 			
 			valueFloat = currentValue;
 			currentSliderValue = 1/updateCount * valueFloat;

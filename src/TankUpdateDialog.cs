@@ -78,7 +78,7 @@ public class TankUpdateDialog : MonoBehaviour {
 		if(tankStats){
 			maxLevel = tankStats.updateCount - tankStats.currentValue;
 
-			text.text = tankStats.updateText + Mathf.Round(tankStats.textUpdateValue[currentLevel - 1] * tankStats.updateMultiplier) + tankStats.secondUpdateText;
+			text.text = tankStats.updateText + Mathf.Round(tankStats.textUpdateValue[tankStats.currentValue + currentLevel - 1] * tankStats.updateMultiplier) + tankStats.secondUpdateText;
 			costText.text = tankStats.CostText + Mathf.Round(currentCost * tankStats.costMultiplier);
 
 			levelText.text = textLevel + currentLevel;

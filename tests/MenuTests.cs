@@ -3,11 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class MenuTests {
-	public MenuTests() { Host.Reset(); }
-
+public class MenuTests : Game {
 	[Fact]
 	public void StartUpPlaysTheLogoThenLoadsTheMenuBehindTheLoadingScreen() {
 		SceneManager.Register("Menu", () => new GameObject("MenuCanvas"));
