@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -9,7 +11,7 @@ using Xunit;
 public abstract class Game {
 	protected Game() {
 		Host.Reset();
-		Random.InitState(7);
+		UnityEngine.Random.InitState(7);
 		Scenes.Register();
 	}
 
@@ -18,6 +20,33 @@ public abstract class Game {
 		if (trained) PlayerPrefs.SetInt("GameStart", 1);
 		SceneManager.LoadScene(scene);
 		Host.Frame();
+	}
+
+	/// <summary>Loads the menu, whose hangar saves the tank's stats, then the level, until its spawners are done.</summary>
+	protected static t_34 Level() {
+		Load("Menu");
+		Load(Scenes.level);
+		Host.Run(2.5f);
+		return GameObject.FindGameObjectWithTag("Player").GetComponent<t_34>();
+	}
+
+	/// <summary>The level's enemy prefabs, as its spawner holds them: tank, pak, Marder, soldier.</summary>
+	protected static GameObject[] Enemies { get { return Spawned(Find<WorldGeneration>("World").enemySpawner); } }
+	protected static GameObject[] Spawned(GameObject spawner) { return spawner.GetComponentInChildren<EnemySpawner>().prefabs; }
+	protected static GameObject Place(GameObject prefab, float x, float y = 0.5f) { return UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity); }
+	protected static T[] All<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType<T>(); }
+
+	/// <summary>What the game logs while the action runs.</summary>
+	protected static string Log(Action action) {
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try {
+			action();
+		} finally {
+			Console.SetOut(console);
+		}
+		return log.ToString();
 	}
 
 	protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }

@@ -747,11 +747,11 @@ public static class Scenes {
 			tank.updateName = "Mass";
 			tank.firethrowerUpdateName = "Firethrower";
 			tank.gunUpdateName = "MachineGun";
-			Box(go, 6, 3);
+			Box(go, 6, 2).offset = new Vector2(0, 0.75f);
 			GameObject hull = Make("Hull", go);
 			hull.tag = "PlayerCollider";
 			hull.layer = playerLayer;
-			Box(hull, 6, 3);
+			Box(hull, 6, 2).offset = new Vector2(0, 0.75f);
 			tank.moveAudio = new AudioClip("engine", 2);
 			tank.shotSound = Sound("ShotSound", 1);
 			tank.fullHealthColor = new Color(0, 1, 0, 1);
@@ -797,7 +797,7 @@ public static class Scenes {
 			shadow.raycastPositions = new Transform[5];
 			for (int i = 0; i < 5; i++) shadow.raycastPositions[i] = At(Make("ShadowPoint" + i, shadow.gameObject), 1.5f * i - 3, 0).transform;
 
-			TankGunMove gun = At(Make<TankGunMove>("Gun", go, typeof(TankGunAim)).gameObject, 1, 1).GetComponent<TankGunMove>();
+			TankGunMove gun = At(Make<TankGunMove>("Gun", go, typeof(TankGunAim)).gameObject, 1, 0.5f).GetComponent<TankGunMove>();
 			gun.clamp = new Vector2(-10, 30);
 			gun.smoothTime = 5;
 			gun.speed = 20;
@@ -808,7 +808,7 @@ public static class Scenes {
 			aim.fadeColor = clear;
 			tank.bulletTransform = At(Make("Muzzle", gun.gameObject), 3, 0).transform;
 
-			GameObject mount = At(Make("GunMount", go), 0, 1.5f);
+			GameObject mount = At(Make("GunMount", go), 0, 1);
 			MachineGun machineGun = Make<MachineGun>("MachineGun", mount);
 			machineGun.tank = tank;
 			machineGun.bulletTransform = At(Make("GunMuzzle", machineGun.gameObject), 2, 0).transform;
@@ -883,7 +883,10 @@ public static class Scenes {
 		Btn("MakFire", canvas, makGun, "Attack");
 		Btn("MarderFire", canvas, marderGun, "Attack");
 		Btn("Pz4Fire", canvas, panzerGun, "Attack");
-		foreach (Component target in new Component[] { house, bunker, marder, panzer }) Btn("Hit" + target.name, canvas, target.GetComponent<Enemies_hp>(), "Hit", 25f);
+		foreach (Component target in new Component[] { house, bunker, marder, panzer }) {
+			target.GetComponent<Enemies_hp>().HP = 100;
+			Btn("Hit" + target.name, canvas, target.GetComponent<Enemies_hp>(), "Hit", 25f);
+		}
 		Make("BlurPlane", null, typeof(MeshRenderer), typeof(BlurControl));
 	}
 }

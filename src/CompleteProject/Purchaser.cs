@@ -7,8 +7,8 @@ using UnityEngine.UI;
 namespace CompleteProject {
     public class Purchaser : MonoBehaviour, IStoreListener {
 
-        private static IStoreController m_StoreController;
-        private static IExtensionProvider m_StoreExtensionProvider;
+        private IStoreController m_StoreController;
+        private IExtensionProvider m_StoreExtensionProvider;
         
         
         public static string coins1 = "coins_1";
