@@ -436,8 +436,8 @@ public static class Scenes {
 		GrassParent grass = Make<GrassParent>("Grass", null);
 		grass.grass = Make("GrassField", null);
 		for (int i = 0; i < 3; i++) At(Make("GrassTuft" + i, grass.grass, typeof(GrassObject)), 6 + 10 * i, 0.5f);
-		DistanceScore distance = At(Make("StartZone", null, typeof(DistanceScore)), 0, 5).GetComponent<DistanceScore>();
-		Box(distance.gameObject, 30, 20, true);
+		DistanceScore distance = At(Make("StartZone", null, typeof(DistanceScore)), 0, 3).GetComponent<DistanceScore>();
+		Box(distance.gameObject, 30, 4, true);
 		distance.gameManager = manager;
 		distance.mapName = level;
 		distance.scoreText = Txt("DistanceRecord", hud);
