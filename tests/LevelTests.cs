@@ -23,7 +23,7 @@ public class LevelTests : Game {
 		Assert.NotEmpty(All<TankEnemy>());
 		Assert.All(All<HumanEnemy>(), soldier => Assert.Equal(0.5f, soldier.transform.position.y, 2));
 		tank.transform.position = new Vector3(400, 1.5f, 0);
-		Host.Run(1);
+		Host.Run(3);
 		Assert.Equal(2, All<TerrainPrefab>().Length);
 		Assert.Equal(1000, Find<WorldGeneration>("World").terrainPivot.transform.position.x);
 		int enemies = All<TankEnemy>().Length + All<HumanEnemy>().Length;
@@ -186,8 +186,10 @@ public class LevelTests : Game {
 		TankEnemy pak = Place(Enemies[1], 40).GetComponentInChildren<TankEnemy>();
 		HumanEnemyPak crew = pak.humanPak;
 		pak.Damage(30);
-		Host.Run(0.5f);
+		Host.Run(0.04f);
 		Assert.True(crew == null);
+		Assert.True(pak);
+		Host.Run(0.5f);
 		Assert.True(pak.humanEnemyPak == null);
 		Assert.True(pak == null);
 		int wrecks = Count("PakWreck(Clone)");
@@ -275,6 +277,10 @@ public class LevelTests : Game {
 		Host.Run(0.1f);
 		Assert.Equal(90, tank.health);
 		Place(Enemies[3].GetComponent<HumanEnemy>().coin, 0, 1.5f);
+		Host.Run(0.1f);
+		tank.transform.position = new Vector3(50, 1.5f, 0);
+		Host.Frame();
+		tank.transform.position = new Vector3(0, 1.5f, 0);
 		Host.Run(0.5f);
 		Assert.InRange(Coins, 25, 35);
 		Assert.Equal(Coins, Find<GameManager>("GameManager").coinScore);
