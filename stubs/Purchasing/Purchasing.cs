@@ -15,16 +15,15 @@ namespace UnityEngine.Purchasing {
 	public class ProductDefinition {
 		public string id { get; private set; }
 		public string storeSpecificId { get { return id; } }
-		public ProductType type { get; private set; }
 
-		public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+		public ProductDefinition(string id) { this.id = id; }
 	}
 
 	public class Product {
 		public ProductDefinition definition { get; private set; }
 		public bool availableToPurchase { get { return true; } }
 
-		public Product(string id, ProductType type) { definition = new ProductDefinition(id, type); }
+		public Product(string id, ProductType type) { definition = new ProductDefinition(id); }
 	}
 
 	public class ProductCollection {

@@ -10,7 +10,6 @@ namespace UnityEngine.Events {
 	public class UnityEventBase {
 		readonly List<KeyValuePair<Object, object[]>> targets = new List<KeyValuePair<Object, object[]>>();
 		readonly List<string> methods = new List<string>();
-		readonly List<Delegate> listeners = new List<Delegate>();
 
 		/// <summary>Host: a call that the scene keeps, as a serialized listener; Instantiate points it at the clone.</summary>
 		public void AddListener(Object target, string method, params object[] args) {
@@ -18,13 +17,10 @@ namespace UnityEngine.Events {
 			methods.Add(method);
 		}
 
-		protected void Add(Delegate listener) { listeners.Add(listener); }
-
-		protected void Raise(params object[] value) {
+		protected void Raise() {
 			for (int i = 0; i < targets.Count; i++) {
 				if (targets[i].Key) Host.Call(targets[i].Key, methods[i], (object[])targets[i].Value.Clone());
 			}
-			foreach (Delegate listener in listeners.ToArray()) listener.DynamicInvoke(value);
 		}
 
 		internal UnityEventBase Copy(Func<object, object> copyValue) {
@@ -33,19 +29,17 @@ namespace UnityEngine.Events {
 				copy.targets.Add(new KeyValuePair<Object, object[]>((Object)copyValue(targets[i].Key), (object[])copyValue(targets[i].Value)));
 				copy.methods.Add(methods[i]);
 			}
-			copy.listeners.AddRange(listeners);
 			return copy;
 		}
 	}
 
 	public class UnityEvent : UnityEventBase {
-		public void AddListener(Action call) { Add(call); }
 		public void Invoke() { Raise(); }
 	}
 
+	/// <summary>The scene's calls take their own arguments, as static parameters, not the event's value.</summary>
 	public class UnityEvent<T> : UnityEventBase {
-		public void AddListener(Action<T> call) { Add(call); }
-		public void Invoke(T value) { Raise(value); }
+		public void Invoke(T value) { Raise(); }
 	}
 }
 
