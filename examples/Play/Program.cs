@@ -25,6 +25,7 @@ public static class Program {
 			Console.WriteLine("> " + line.Trim());
 			if (!Command(words)) Console.WriteLine("unknown command, skipped: " + line.Trim());
 		}
+		if (Host.quit) Console.WriteLine("== the game quit");
 	}
 
 	static bool Command(string[] words) {
@@ -56,7 +57,6 @@ public static class Program {
 
 	static void Frames(int count) {
 		for (int i = 0; i < count && !Host.quit; i++) Host.Frame();
-		if (Host.quit) Console.WriteLine("== the game quit");
 	}
 
 	static void PrintTexts() {
