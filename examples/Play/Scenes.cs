@@ -37,17 +37,16 @@ public static class Scenes {
 	}
 
 	static T Make<T>(string name, GameObject parent, params Type[] more) where T : Component {
-		Type[] types = new Type[more.Length + 1];
-		types[0] = typeof(T);
-		more.CopyTo(types, 1);
-		return Make(name, parent, types).GetComponent<T>();
+		return Make(name, parent, Prepend(typeof(T), more)).GetComponent<T>();
 	}
 
-	static GameObject Ui(string name, GameObject parent, params Type[] more) {
+	static GameObject Ui(string name, GameObject parent, params Type[] more) { return Make(name, parent, Prepend(typeof(RectTransform), more)); }
+
+	static Type[] Prepend(Type first, Type[] more) {
 		Type[] types = new Type[more.Length + 1];
-		types[0] = typeof(RectTransform);
+		types[0] = first;
 		more.CopyTo(types, 1);
-		return Make(name, parent, types);
+		return types;
 	}
 
 	static GameObject At(GameObject go, float x, float y, float angle = 0) {
