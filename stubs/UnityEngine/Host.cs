@@ -16,7 +16,7 @@ namespace UnityEngine {
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<KeyValuePair<float, Action>> invokes = new List<KeyValuePair<float, Action>>();
 		static readonly List<KeyValuePair<float, Action>> destroys = new List<KeyValuePair<float, Action>>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static bool building;
 		static double fixedTime;
 
@@ -129,7 +129,7 @@ namespace UnityEngine {
 
 		internal static void Call(object target, string method, params object[] args) {
 			Type type = target.GetType();
-			string key = type.FullName + "." + method + "/" + args.Length;
+			(Type, string, int) key = (type, method, args.Length);
 			MethodInfo info;
 			if (!methods.TryGetValue(key, out info)) {
 				for (Type t = type; info == null && t != null; t = t.BaseType) {
