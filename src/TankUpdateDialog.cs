@@ -75,7 +75,7 @@ public class TankUpdateDialog : MonoBehaviour {
 			GetComponent<RectTransform>().localScale = Vector3.Lerp(GetComponent<RectTransform>().localScale, new Vector3(1,1,GetComponent<RectTransform>().localScale.z), Time.deltaTime * 15);
 		}
 		
-		if(tankStats){
+		if(tankStats && !close){
 			maxLevel = tankStats.updateCount - tankStats.currentValue;
 
 			text.text = tankStats.updateText + Mathf.Round(tankStats.textUpdateValue[tankStats.currentValue + currentLevel - 1] * tankStats.updateMultiplier) + tankStats.secondUpdateText;

@@ -36,15 +36,15 @@ public abstract class Game {
 	protected static GameObject Place(GameObject prefab, float x, float y = 0.5f) { return UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity); }
 	protected static T[] All<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType<T>(); }
 
-	/// <summary>What the game logs while the action runs.</summary>
-	protected static string Log(Action action) {
-		TextWriter console = Console.Out;
+	/// <summary>What the game logs (or, with errors set, writes to stderr) while the action runs.</summary>
+	protected static string Log(Action action, bool errors = false) {
+		TextWriter console = errors ? Console.Error : Console.Out;
 		StringWriter log = new StringWriter();
-		Console.SetOut(log);
+		if (errors) Console.SetError(log); else Console.SetOut(log);
 		try {
 			action();
 		} finally {
-			Console.SetOut(console);
+			if (errors) Console.SetError(console); else Console.SetOut(console);
 		}
 		return log.ToString();
 	}

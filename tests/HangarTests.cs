@@ -94,8 +94,9 @@ public class HangarTests : Game {
 		Coins = 900;
 		Click("SpeedUpgrade0");
 		Click("UpgradeBuy");
-		Host.Frame();
+		Assert.Equal("", Log(() => Host.Run(0.5f), true));
 		Assert.Equal(800, PlayerPrefs.GetFloat("0SpeedUpdate"));
+		Assert.Equal("Speed 800 km/h", TextOf("SpeedText0"));
 		Assert.False(Find<Button>("SpeedUpgrade0").interactable);
 		Assert.Equal("Top level", TextOf("SpeedCost0"));
 	}
