@@ -139,12 +139,11 @@ public class HangarTests : Game {
 	}
 
 	[Fact]
-	public void TheShopsSupportDialogBuysNothingWithTooFewCoinsAndUnownedSupportsFade() {
+	public void TheShopsSupportDialogBuysNothingWithTooFewCoins() {
 		Load("Menu");
 		Coins = 300;
 		Click("ShopButton");
 		Host.Run(0.5f);
-		Assert.True(Find<Image>("SupportAmounts").color.a < 0.1f);
 		Click("ShopContinue");
 		Click("ShopSupportConfirm");
 		Assert.Equal(0, PlayerPrefs.GetFloat("ContinueAmount"));
@@ -160,9 +159,16 @@ public class HangarTests : Game {
 		Load("Menu");
 		Assert.Equal("No record yet", TextOf("MapScore0"));
 		Assert.Equal(Scenes.level, Find<MenuCtrl>("Loader").SceneName);
-		PlayerPrefs.SetFloat(Scenes.level + "MaxScore", 1234.4f);
+		Click("MapLeft");
+		Host.Frame();
+		Assert.Equal("Level2", Find<MenuCtrl>("Loader").SceneName);
+		PlayerPrefs.SetFloat("Level2MaxScore", 1234.4f);
 		Load("Menu");
-		Assert.Equal("Record: 1234 m", TextOf("MapScore0"));
+		Assert.Equal("No record yet", TextOf("MapScore0"));
+		Assert.Equal("Record: 1234 m", TextOf("MapScore1"));
+		Click("StartButton");
+		Host.Frame();
+		Assert.Equal("Level2", Find<DistanceScore>("StartZone").mapName);
 	}
 	[Fact]
 	public void ABoughtFlamethrowerShowsNoPriceWhenTheHangarLoadsAgain() {
@@ -171,7 +177,7 @@ public class HangarTests : Game {
 		Click("FlamethrowerUpgrade");
 		Click("FlamethrowerBuy");
 		Load("Menu");
-		Assert.Equal("", TextOf("FlamethrowerCost"));
+		Assert.Equal("Installed", TextOf("FlamethrowerCost"));
 	}
 
 	[Fact]

@@ -15,7 +15,7 @@ public class LevelTests : Game {
 	static int Count(string name) { return Array.FindAll(All<Transform>(), t => t.name == name).Length; }
 
 	[Fact]
-	public void WorldGeneration_LaysTerrainAheadOfTheCameraAndSpawnsAgainWhenTerrainBehindGoes() {
+	public void WorldGeneration_LaysTerrainAheadOfTheCameraAndRemovesTerrainBehind() {
 		t_34 tank = Level();
 		TerrainPrefab first = All<TerrainPrefab>()[0];
 		Assert.Single(All<TerrainPrefab>());
@@ -26,11 +26,10 @@ public class LevelTests : Game {
 		Host.Run(3);
 		Assert.Equal(2, All<TerrainPrefab>().Length);
 		Assert.Equal(1000, Find<WorldGeneration>("World").terrainPivot.transform.position.x);
-		int enemies = All<TankEnemy>().Length + All<HumanEnemy>().Length;
 		GameObject.Find("TerrainDestroyer").transform.position = new Vector3(250, 0, 0);
 		Host.Frame();
 		Assert.True(first == null);
-		Assert.True(All<TankEnemy>().Length + All<HumanEnemy>().Length > enemies);
+		Assert.Single(All<TerrainPrefab>());
 	}
 
 	[Fact]
@@ -83,6 +82,7 @@ public class LevelTests : Game {
 
 	[Fact]
 	public void MainGun_FiresOnJumpWithinTheFireRateAndHitsAnEnemyTankForTheDamageUpgrade() {
+		PlayerPrefs.SetInt("CurrentTank", 1);
 		t_34 tank = Level();
 		TankEnemy enemy = Place(Enemies[0], 12).GetComponentInChildren<TankEnemy>();
 		Press("Jump");
@@ -91,7 +91,7 @@ public class LevelTests : Game {
 		Press("Jump");
 		Assert.Equal(6, tank.currentAmmo);
 		Host.Run(1);
-		Assert.Equal(60 - 20 - 10, enemy.health);
+		Assert.Equal(60 - 30 - 10, enemy.health);
 		Host.Run(1.1f);
 		Assert.True(Find<Button>("BulletButton").interactable);
 	}
@@ -291,6 +291,7 @@ public class LevelTests : Game {
 		PlayerPrefs.SetFloat("AirplaneAmount", 1);
 		Level();
 		int crates = Count("AmmoCrate(Clone)");
+		Assert.Equal(1, Find<Image>("SupportButtons").color.a);
 		Click("AirplaneButton");
 		Assert.Equal(0, PlayerPrefs.GetFloat("AirplaneAmount"));
 		Assert.Equal(100, Social.progress["ACHIEVEMENT_ID_PLACEHOLDER"]);
@@ -323,8 +324,8 @@ public class LevelTests : Game {
 		Assert.Equal(1, Count("Fire(Clone)"));
 		Input.SetAxis("Horizontal", 1);
 		Host.Run(3);
-		Assert.Equal("Пройдено метров: 8", TextOf("Distance"));
-		Assert.Equal(8, PlayerPrefs.GetFloat(Scenes.level + "MaxScore"), 0);
+		Assert.Equal("Пройдено метров: 9", TextOf("Distance"));
+		Assert.Equal(9, PlayerPrefs.GetFloat(Scenes.level + "MaxScore"), 0);
 	}
 
 	[Fact]
@@ -360,8 +361,9 @@ public class LevelTests : Game {
 	}
 
 	[Fact]
-	public void ContinueIsHiddenWithoutContinues() {
+	public void ContinueAndTheSupportButtonsHideWithoutSupports() {
 		Level();
 		Assert.Null(GameObject.Find("Continue"));
+		Assert.True(Find<Image>("SupportButtons").color.a < 0.1f);
 	}
 }

@@ -13,6 +13,8 @@ using UnityStandardAssets._2D;
 
 public static class Scenes {
 	public const string level = "Level";
+	/// <summary>The maps: each loads the level, which keeps its record under the map's name.</summary>
+	public static readonly string[] levels = { level, "Level2" };
 	const int groundLayer = 8, playerLayer = 9, enemyLayer = 10, soldierLayer = 14;
 	const int enemies = 1 << groundLayer | 1 << enemyLayer | 1 << soldierLayer, player = 1 << groundLayer | 1 << playerLayer;
 	static readonly Color white = Color.white, clear = new Color(1, 1, 1, 0), shade = new Color(0, 0, 0, 0.6f), blood = new Color(0.6f, 0, 0, 0.5f);
@@ -20,7 +22,7 @@ public static class Scenes {
 	public static void Register() {
 		SceneManager.Register("Logo", LogoScene);
 		SceneManager.Register("Menu", MenuScene);
-		SceneManager.Register(level, LevelScene);
+		foreach (string map in levels) SceneManager.Register(map, LevelScene);
 		SceneManager.Register("Prototype", PrototypeScene);
 	}
 
@@ -183,6 +185,7 @@ public static class Scenes {
 		detail.detailToggle = Tgl("DetailToggle", settings, detail, "DetailEnabled");
 		detail.weartherToggle = Tgl("WeatherToggle", settings, detail, "WeatherEnabled");
 		Ui("Quality", canvas, typeof(AntialiasingChange));
+		Ui("TimeScale", canvas, typeof(TimeScale));
 	}
 
 	static GameObject Hangar(GameObject canvas, MenuCtrl loader) {
@@ -253,8 +256,8 @@ public static class Scenes {
 
 			float costs = tank + 1;
 			Stat(panel.updateObject, dialog, tank, "Speed", "Speed ", " km/h", 500 - 50 * tank, new float[] { 600, 700, 800 }, new float[] { 300, 500, 800 }, costs);
-			Stat(panel.updateObject, dialog, tank, "Damage", "Damage ", "", 20 + 10 * tank, new float[] { 30, 40, 50 }, new float[] { 400, 600, 900 }, costs);
-			Stat(panel.updateObject, dialog, tank, "Mass", "Armour ", " t", 3 + tank, new float[] { 4, 5, 6 }, new float[] { 200, 300, 400 }, costs);
+			Stat(panel.updateObject, dialog, tank, "Damage", "Damage ", "", 20 + 10 * tank, new float[] { 30 + 10 * tank, 40 + 10 * tank, 50 + 10 * tank }, new float[] { 400, 600, 900 }, costs);
+			Stat(panel.updateObject, dialog, tank, "Mass", "Armour ", " t", 3 + tank, new float[] { 4 + tank, 5 + tank, 6 + tank }, new float[] { 200, 300, 400 }, costs);
 		}
 		TankSecondUpdate flamethrower = Ui("FlamethrowerUpgrade", GameObject.Find("Upgrades0"), typeof(Image), typeof(Button), typeof(TankSecondUpdate)).GetComponent<TankSecondUpdate>();
 		flamethrower.updateName = "Firethrower";
@@ -262,7 +265,7 @@ public static class Scenes {
 		flamethrower.setupString = "Installed";
 		flamethrower.updateCost = 1000;
 		flamethrower.text = Txt("FlamethrowerText", flamethrower.gameObject, "Flamethrower");
-		flamethrower.costText = Txt("FlamethrowerCost", flamethrower.gameObject);
+		flamethrower.costText = Txt("FlamethrowerCost", flamethrower.gameObject, flamethrower.setupString);
 		flamethrower.GetComponent<Button>().onClick.AddListener(flameDialog, "Dialog", flamethrower);
 		select.startButton = Btn("StartButton", hangar, loader, "LoadCurrentScene");
 		Button endTraining = Btn("EndTrainingButton", hangar, hangarStart, "EndTraining");
@@ -282,23 +285,25 @@ public static class Scenes {
 		airplane.onClick.AddListener(supports, "Dialog", "AirplaneAmount");
 		Button continues = Btn("ContinueBuy", hangar, supports, "ChangeCost", 400f);
 		continues.onClick.AddListener(supports, "Dialog", "ContinueAmount");
-		ButtonHide amounts = Ui("SupportAmounts", hangar, typeof(Image), typeof(ButtonHide)).GetComponent<ButtonHide>();
-		amounts.firstSupportName = "AirplaneAmount";
-		amounts.secondSupportName = "ContinueAmount";
-		Ui("AirplaneAmountText", amounts.gameObject, typeof(Text), typeof(HangarSupportAmount)).GetComponent<HangarSupportAmount>().supportName = "AirplaneAmount";
-		Ui("ContinueAmountText", amounts.gameObject, typeof(Text), typeof(HangarSupportAmount)).GetComponent<HangarSupportAmount>().supportName = "ContinueAmount";
+		GameObject amounts = Ui("SupportAmounts", hangar, typeof(Image));
+		Ui("AirplaneAmountText", amounts, typeof(Text), typeof(HangarSupportAmount)).GetComponent<HangarSupportAmount>().supportName = "AirplaneAmount";
+		Ui("ContinueAmountText", amounts, typeof(Text), typeof(HangarSupportAmount)).GetComponent<HangarSupportAmount>().supportName = "ContinueAmount";
 
 		TankSelect maps = Ui("MapSelect", hangar, typeof(TankSelect)).GetComponent<TankSelect>();
 		maps.prefsName = "CurrentMap";
 		maps.mapSelect = true;
-		maps.tanks = new[] { Rect(Ui("Map0", maps.gameObject, typeof(Image))) };
-		maps.images = new[] { Rect(Ui("MapImage0", maps.gameObject, typeof(Image))) };
-		MapSelectScoreText score = Ui("MapScore0", maps.gameObject, typeof(Text), typeof(MapSelectScoreText)).GetComponent<MapSelectScoreText>();
-		score.mapName = level;
-		score.noRecordText = "No record yet";
-		score.text = "Record: ";
-		score.secondText = " m";
-		maps.mapText = new[] { score };
+		maps.tanks = new RectTransform[levels.Length];
+		maps.images = new RectTransform[levels.Length];
+		maps.mapText = new MapSelectScoreText[levels.Length];
+		for (int map = 0; map < levels.Length; map++) {
+			maps.tanks[map] = Rect(Ui("Map" + map, maps.gameObject, typeof(Image)));
+			maps.images[map] = Rect(Ui("MapImage" + map, maps.gameObject, typeof(Image)));
+			MapSelectScoreText score = maps.mapText[map] = Ui("MapScore" + map, maps.tanks[map].gameObject, typeof(Text), typeof(MapSelectScoreText)).GetComponent<MapSelectScoreText>();
+			score.mapName = levels[map];
+			score.noRecordText = "No record yet";
+			score.text = "Record: ";
+			score.secondText = " m";
+		}
 		maps.loader = loader;
 		maps.startButton = select.startButton;
 		maps.fadeImage = Ui("MapFade", maps.gameObject, typeof(Image)).GetComponent<Image>();
@@ -346,6 +351,8 @@ public static class Scenes {
 		store.donateDialog = Ui("CoinsDialog", shop, typeof(Dialog)).GetComponent<Dialog>();
 		store.successDialog = Ui("PurchaseSuccess", shop, typeof(Dialog)).GetComponent<Dialog>();
 		store.errorDialog = Ui("PurchaseError", shop, typeof(Dialog)).GetComponent<Dialog>();
+		Txt("PurchaseSuccessText", store.successDialog.gameObject, "Thank you: the coins are yours");
+		Txt("PurchaseErrorText", store.errorDialog.gameObject, "The purchase failed");
 		Btn("CoinsButton", shop, store.donateDialog, "OpenDialog");
 		Btn("CoinsClose", store.donateDialog.gameObject, store.donateDialog, "CloseDialog");
 		for (int i = 1; i <= 4; i++) Btn("BuyCoins" + i, store.donateDialog.gameObject, store, "BuyCoins" + i);
@@ -356,6 +363,8 @@ public static class Scenes {
 		UnityAds ads = Ui("Ads", shop, typeof(UnityAds)).GetComponent<UnityAds>();
 		ads.failedAds = Ui("AdFailed", shop, typeof(Dialog)).GetComponent<Dialog>();
 		ads.noReadyAds = Ui("AdNotReady", shop, typeof(Dialog)).GetComponent<Dialog>();
+		Txt("AdFailedText", ads.failedAds.gameObject, "The ad failed to play");
+		Txt("AdNotReadyText", ads.noReadyAds.gameObject, "No ad is ready yet");
 		Btn("WatchAd", shop, ads, "ShowAd");
 		Ui("PlayGames", canvas, typeof(GooglePlayAuthenticate));
 
@@ -374,16 +383,17 @@ public static class Scenes {
 	}
 
 	public static void LevelScene() {
+		string map = SceneManager.loadedScene;
 		GameObject hud = Ui("HUD", null);
 		MenuCtrl loader = Loader(hud);
 		GameManager manager = Make<GameManager>("GameManager", null);
 		manager.tag = "GameManager";
 		manager.gameOverScreen = Ui("GameOver", hud);
 		manager.gameOverScreen.transform.localScale = new Vector3(0, 0, 1);
-		Btn("RestartLevel", manager.gameOverScreen, loader, "LoadScene", level).interactable = false;
+		Btn("RestartLevel", manager.gameOverScreen, loader, "LoadScene", map).interactable = false;
 		Btn("ToMenu", manager.gameOverScreen, loader, "LoadScene", "Menu").interactable = false;
 		manager.pauseButton = Ui("PauseButton", hud, typeof(Image));
-		manager.restartButton = Btn("RestartButton", hud, loader, "LoadScene", level).gameObject;
+		manager.restartButton = Btn("RestartButton", hud, loader, "LoadScene", map).gameObject;
 		manager.healthSlider = Ui("HealthBar", hud, typeof(Slider));
 		manager.healthImage = Ui("HealthFill", manager.healthSlider, typeof(RawImage)).GetComponent<RawImage>();
 		manager.coinText = Txt("Coins", hud).gameObject;
@@ -438,7 +448,7 @@ public static class Scenes {
 		DistanceScore distance = At(Make("StartZone", null, typeof(DistanceScore)), 0, 3).GetComponent<DistanceScore>();
 		Box(distance.gameObject, 30, 4, true);
 		distance.gameManager = manager;
-		distance.mapName = level;
+		distance.mapName = map;
 		distance.scoreText = Txt("DistanceRecord", hud);
 
 		Enemies prefabs = new Enemies();
@@ -456,7 +466,6 @@ public static class Scenes {
 		Box(world.block, 1, 40);
 		world.terrainDestroyerSpawner = At(Make("DestroyerSpawn", camera), -600, 0);
 		world.terrainDestroyer = At(Make("TerrainDestroyer", null, typeof(TerrainDestroyer)), -600, 0);
-		world.terrainDestroyer.GetComponent<TerrainDestroyer>().spawnIfTrigged = true;
 		Box(world.terrainDestroyer, 2, 100, true);
 
 		PlayerSpawn spawn = At(Make("PlayerSpawn", null, typeof(PlayerSpawn)), 0, 50).GetComponent<PlayerSpawn>();
@@ -533,7 +542,7 @@ public static class Scenes {
 	/// <summary>The prefabs of the level's enemies, pickups and effects.</summary>
 	class Enemies {
 		public GameObject dust = Effect("Dust"), smoke = Effect("Smoke"), fire = Effect("Fire"), bigSmoke = Effect("BigSmoke"), dirt = Effect("Dirt"), flash = Effect("MuzzleFlash"), bloodSplash = Effect("Blood");
-		public GameObject explosion, shellBlast, coin, ammo, health, tree, playerShell, enemyShell, bullet, soldierBullet, flame, grenade, ragdoll, burningRagdoll, soldier, tank, pak, marder, airplane;
+		public GameObject explosion, shellBlast, coin, ammo, health, tree, enemyShell, bullet, soldierBullet, flame, grenade, ragdoll, burningRagdoll, soldier, tank, pak, marder, airplane;
 
 		public Enemies() {
 			explosion = Blast("Explosion", 6, 10, 300, false, enemyLayer, soldierLayer);
@@ -560,11 +569,11 @@ public static class Scenes {
 			tree.GetComponent<Tree>().randomScale = new Vector2(0.8f, 1.4f);
 			tree.GetComponent<Tree>().zRandom = new Vector2(1, 5);
 
-			playerShell = Shell("PlayerShell", true, 0, enemies, explosion, 0);
 			enemyShell = Shell("EnemyShell", false, 10, player, shellBlast, 0);
 			enemyShell.GetComponent<BulletPhysics>().force = new Vector2(400, 0);
 			bullet = Shell("MachineGunBullet", true, 10, enemies, flash, 40);
 			bullet.GetComponent<BulletPhysics>().gunBullet = true;
+			bullet.GetComponent<BulletPhysics>().randomDirection = new Vector2(-12, -6);
 			soldierBullet = Shell("SoldierBullet", false, 2, player, flash, 40);
 			flame = Shell("Flame", true, 15, enemies, fire, 15);
 			flame.GetComponent<BulletPhysics>().fireThrowerBullet = true;
@@ -678,7 +687,7 @@ public static class Scenes {
 				crew.shot = Clip(crew.gameObject, "pak-shot", 0.5f);
 				crew.idle = Clip(crew.gameObject, "pak-idle", 1);
 				enemy.humanPak = crew;
-				enemy.humanEnemyPak = At(Soldier(root), 3, -1).GetComponent<HumanEnemy>();
+				enemy.humanEnemyPak = At(Soldier(root), 3, 0).GetComponent<HumanEnemy>();
 				enemy.pakObject = Prefab("PakWreck", typeof(SpriteRenderer));
 			}
 			enemy.coin = coin;
@@ -750,7 +759,7 @@ public static class Scenes {
 			GameObject hull = Make("Hull", go);
 			hull.tag = "PlayerCollider";
 			hull.layer = playerLayer;
-			Box(hull, 6, 2).offset = new Vector2(0, 0.75f);
+			Box(hull, 3.5f, 3).offset = new Vector2(0, 0.25f);
 			tank.moveAudio = new AudioClip("engine", 2);
 			tank.shotSound = Sound("ShotSound", 1);
 			tank.fullHealthColor = new Color(0, 1, 0, 1);
@@ -767,7 +776,8 @@ public static class Scenes {
 			tank.smokePosition = At(Make("SmokePosition", go), -1, 1.5f).transform;
 			tank.firePosition = At(Make("FirePosition", go), 0, 1.5f).transform;
 			tank.dirtPosition = new[] { At(Make("RearDirt", go), -3, -1).transform, At(Make("FrontDirt", go), 3, -1).transform };
-			tank.bullet = playerShell;
+			tank.bullet = Shell("PlayerShell", true, 0, enemies, explosion, 0);
+			tank.bullet.GetComponent<BulletPhysics>().tankNumber = number;
 			tank.shotParticle = flash;
 			TankParticles damageSmoke = Make<TankParticles>("DamageSmoke", go, typeof(ParticleSystem));
 			damageSmoke.particleHealth = 20;

@@ -37,7 +37,8 @@ namespace UnityEngine {
 		public static void Hold(string name) { if (held.Add(name)) pressed.Add(name); }
 		/// <summary>Host: releases a button or key; GetKeyUp is true in the next frame.</summary>
 		public static void Release(string name) { if (held.Remove(name)) released.Add(name); }
-		public static void SetAxis(string name, float value) { axes[name] = value; }
+		/// <summary>Host: sets an axis, kept within -1 and 1 as the engine's axes are.</summary>
+		public static void SetAxis(string name, float value) { axes[name] = Mathf.Clamp(value, -1, 1); }
 
 		internal static void EndFrame() {
 			pressed.Clear();

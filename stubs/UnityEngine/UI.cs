@@ -87,8 +87,13 @@ namespace UnityEngine.UI {
 	}
 
 	public class Slider : Selectable {
-		public float value;
+		float current;
 		public float maxValue = 1;
+
+		public float value {
+			get { return current; }
+			set { current = Mathf.Clamp(value, 0, maxValue); }
+		}
 	}
 
 	public class Scrollbar : Selectable {
