@@ -93,7 +93,12 @@ public static class Scenes {
 		return box;
 	}
 
-	static GameObject Effect(string name) { return Prefab(name, typeof(ParticleSystem)); }
+	/// <summary>A particle effect: a one-shot one, with a lifetime, goes once played; smoke and fire stay.</summary>
+	static GameObject Effect(string name, float lifetime = 1) {
+		GameObject effect = Prefab(name, typeof(ParticleSystem));
+		effect.GetComponent<ParticleSystem>().lifetime = lifetime;
+		return effect;
+	}
 
 	static GameObject Sound(string name, float length) {
 		GameObject go = Prefab(name, typeof(AudioSource));
@@ -236,7 +241,7 @@ public static class Scenes {
 			TankSelectButton panel = Ui("HangarTank" + tank, hangar, typeof(TankSelectButton)).GetComponent<TankSelectButton>();
 			panel.tankName = tankName;
 			panel.defaultTank = tank == 0;
-			panel.tankCost = 2000;
+			panel.tankCost = 1000 + 1000 * tank;
 			panel.buyButton = Btn("BuyTank" + tank, panel.gameObject, panel, "BuyTank").gameObject;
 			panel.buyButton.GetComponent<Button>().onClick.AddListener(achievements, "Achivement", 2);
 			panel.updateObject = Ui("Upgrades" + tank, panel.gameObject);
@@ -541,7 +546,7 @@ public static class Scenes {
 
 	/// <summary>The prefabs of the level's enemies, pickups and effects.</summary>
 	class Enemies {
-		public GameObject dust = Effect("Dust"), smoke = Effect("Smoke"), fire = Effect("Fire"), bigSmoke = Effect("BigSmoke"), dirt = Effect("Dirt"), flash = Effect("MuzzleFlash"), bloodSplash = Effect("Blood");
+		public GameObject dust = Effect("Dust"), smoke = Effect("Smoke", 0), fire = Effect("Fire", 0), bigSmoke = Effect("BigSmoke", 0), dirt = Effect("Dirt"), flash = Effect("MuzzleFlash"), bloodSplash = Effect("Blood");
 		public GameObject explosion, shellBlast, coin, ammo, health, tree, enemyShell, bullet, soldierBullet, flame, grenade, ragdoll, burningRagdoll, soldier, tank, pak, marder, airplane;
 
 		public Enemies() {
@@ -596,6 +601,7 @@ public static class Scenes {
 
 		static GameObject Blast(string name, float radius, float damage, float force, bool damagePlayer, params int[] layers) {
 			ExplosionForce2D blast = Prefab(name, typeof(ExplosionForce2D), typeof(ParticleSystem)).GetComponent<ExplosionForce2D>();
+			blast.GetComponent<ParticleSystem>().lifetime = 1;
 			blast.radius = radius;
 			blast.explosionDamage = damage;
 			blast.force = force;

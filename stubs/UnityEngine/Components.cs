@@ -56,7 +56,8 @@ namespace UnityEngine {
 	}
 
 	public class Animator : Behaviour {
-		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		/// <summary>Host: the parameters set so far.</summary>
+		public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
@@ -66,6 +67,8 @@ namespace UnityEngine {
 
 	public class ParticleSystem : Component {
 		public bool isPlaying { get; private set; }
+		/// <summary>Host: a one-shot effect, made by Instantiate, destroys its object this long after (a stop action of Destroy); 0 keeps it.</summary>
+		public float lifetime;
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }

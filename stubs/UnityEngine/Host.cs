@@ -202,6 +202,8 @@ namespace UnityEngine {
 			copy.transform.localPosition = position ?? source.transform.position;
 			copy.transform.localRotation = rotation ?? source.transform.rotation;
 			Wake(copy);
+			ParticleSystem effect = copy.GetComponent<ParticleSystem>();
+			if (effect && effect.lifetime > 0) Destroy(copy, effect.lifetime);
 			return (T)map[original];
 		}
 

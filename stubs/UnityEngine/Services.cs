@@ -20,6 +20,8 @@ namespace UnityEngine {
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void DeleteAll() { values.Clear(); }
+		/// <summary>Host: the saved keys and their values.</summary>
+		public static IReadOnlyDictionary<string, object> saved { get { return values; } }
 	}
 
 	public static class Input {
@@ -121,6 +123,8 @@ namespace UnityEngine {
 		public static LocalUser localUser { get; private set; } = new LocalUser();
 
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) {
+			double before;
+			if (progress >= 100 && !(Social.progress.TryGetValue(achievementID, out before) && before >= 100)) Debug.Log("Achievement unlocked: " + achievementID);
 			Social.progress[achievementID] = progress;
 			callback(true);
 		}
