@@ -82,16 +82,14 @@ public class ButtonCooldown : MonoBehaviour {
 						Debug.Log("Login failed for some reason");
 				}
 				);
+				player.ChangeTransform (supportTransform);
+				player.Airplane (airplane);
 			}
 			currentCooldown = 1;
 			currentButton.interactable = false;
 			GetComponent<Image>().fillAmount = 1;
 			Invoke("CooldownEnd", cooldownTime);
 			cooldown = true;
-			if (!bulletButton) {
-				player.ChangeTransform (supportTransform);
-				player.Airplane (airplane);
-			}
 		}
 	}
 

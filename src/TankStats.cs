@@ -62,11 +62,14 @@ public class TankStats : MonoBehaviour {
 
 	public void Updating(int value){
 		currentValue += value;
+		float cost = 0;
+		for(int i = currentValue - value; i < currentValue; i++)
+			cost += updateCost[i];
 
-		if(PlayerPrefs.GetFloat("CollectedCoins") > updateCost[currentValue - 1] * costMultiplier){
+		if(PlayerPrefs.GetFloat("CollectedCoins") > cost * costMultiplier){
 
 			PlayerPrefs.SetInt(tankNumber + updateName + "CurrentValue", PlayerPrefs.GetInt(tankNumber + updateName + "CurrentValue") + value);
-			PlayerPrefs.SetFloat("CollectedCoins", PlayerPrefs.GetFloat("CollectedCoins") - Mathf.Round(updateCost[currentValue - 1] * costMultiplier));
+			PlayerPrefs.SetFloat("CollectedCoins", PlayerPrefs.GetFloat("CollectedCoins") - Mathf.Round(cost * costMultiplier));
 			
 			valueFloat = currentValue;
 			currentSliderValue = 1/updateCount * valueFloat;

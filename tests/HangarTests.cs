@@ -75,25 +75,32 @@ public class HangarTests : Game {
 		Host.Frame();
 		Assert.Equal("Levels: 1", TextOf("UpgradeLevel"));
 		Assert.False(Find<Button>("UpgradeDown").interactable);
+		Click("UpgradeUp");
+		Host.Frame();
+		Assert.Equal("Cost: 800", TextOf("UpgradeCost"));
 		Click("UpgradeBuy");
-		Assert.Equal(700, Coins);
-		Assert.Equal(1, PlayerPrefs.GetInt("0SpeedCurrentValue"));
-		Assert.Equal(600, PlayerPrefs.GetFloat("0SpeedUpdate"));
-		Assert.Equal("Speed 600 km/h", TextOf("SpeedText0"));
+		Assert.Equal(200, Coins);
+		Assert.Equal(2, PlayerPrefs.GetInt("0SpeedCurrentValue"));
+		Assert.Equal(700, PlayerPrefs.GetFloat("0SpeedUpdate"));
+		Assert.Equal("Speed 700 km/h", TextOf("SpeedText0"));
 	}
 
 	[Fact]
 	public void AnUpgradeWithTooFewCoinsChangesNothingAndTheTopLevelTurnsTheButtonOff() {
-		PlayerPrefs.SetInt("0SpeedCurrentValue", 2);
+		PlayerPrefs.SetInt("0SpeedCurrentValue", 1);
 		Load("Menu");
-		Coins = 700;
+		Coins = 1000;
 		Click("SpeedUpgrade0");
+		Host.Frame();
+		Click("UpgradeUp");
 		Click("UpgradeBuy");
-		Assert.Equal(2, PlayerPrefs.GetInt("0SpeedCurrentValue"));
-		Assert.Equal(700, Coins);
-		Coins = 900;
+		Assert.Equal(1, PlayerPrefs.GetInt("0SpeedCurrentValue"));
+		Assert.Equal(1000, Coins);
+		Coins = 1400;
 		Click("SpeedUpgrade0");
+		Click("UpgradeUp");
 		Click("UpgradeBuy");
+		Assert.Equal(100, Coins);
 		Assert.Equal("", Log(() => Host.Run(0.5f), true));
 		Assert.Equal(800, PlayerPrefs.GetFloat("0SpeedUpdate"));
 		Assert.Equal("Speed 800 km/h", TextOf("SpeedText0"));

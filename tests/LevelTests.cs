@@ -304,6 +304,13 @@ public class LevelTests : Game {
 		Assert.Equal("CameraTarget", Find<Camera2DFollow>("MainCamera").target.name);
 		Host.Run(1.5f);
 		Assert.Equal(crates + 1, Count("AmmoCrate(Clone)"));
+		Host.Run(5);
+		int planes = Count("Airplane(Clone)");
+		Input.Hold("Airplane");
+		Host.Frame();
+		Input.Release("Airplane");
+		Host.Run(1);
+		Assert.Equal(planes, Count("Airplane(Clone)"));
 	}
 
 	[Fact]
