@@ -110,14 +110,16 @@ public class HangarTests : Game {
 
 	[Fact]
 	public void BuyTheFlamethrower_OnceSavedUnderTheTankNumber() {
+		PlayerPrefs.SetInt("HeavyBuyTank", 1);
 		Load("Menu");
 		Coins = 2500;
-		Click("FlamethrowerUpgrade");
+		Click("FlamethrowerUpgrade1");
 		Click("FlamethrowerBuy");
-		Assert.Equal(1, PlayerPrefs.GetInt("0Firethrower"));
+		Assert.Equal(1, PlayerPrefs.GetInt("1Firethrower"));
+		Assert.False(PlayerPrefs.saved.ContainsKey("0Firethrower"));
 		Assert.Equal(1500, Coins);
-		Assert.Equal("Installed", TextOf("FlamethrowerCost"));
-		Assert.False(Find<Button>("FlamethrowerUpgrade").interactable);
+		Assert.Equal("Installed", TextOf("FlamethrowerCost1"));
+		Assert.False(Find<Button>("FlamethrowerUpgrade1").interactable);
 		Assert.Equal(100, Social.progress["ACHIEVEMENT_ID_PLACEHOLDER"]);
 		Social.progress.Clear();
 		Click("FlamethrowerBuy");
@@ -181,10 +183,10 @@ public class HangarTests : Game {
 	public void ABoughtFlamethrowerShowsNoPriceWhenTheHangarLoadsAgain() {
 		Load("Menu");
 		Coins = 1500;
-		Click("FlamethrowerUpgrade");
+		Click("FlamethrowerUpgrade0");
 		Click("FlamethrowerBuy");
 		Load("Menu");
-		Assert.Equal("Installed", TextOf("FlamethrowerCost"));
+		Assert.Equal("Installed", TextOf("FlamethrowerCost0"));
 	}
 
 	[Fact]

@@ -81,11 +81,12 @@ public class LevelTests : Game {
 	}
 
 	[Fact]
-	public void MainGun_FiresOnJumpWithinTheFireRateAndHitsAnEnemyTankForTheDamageUpgrade() {
+	public void MainGun_FiresOnTheFireButtonWithinTheFireRateAndHitsAnEnemyTankForTheDamageUpgrade() {
 		PlayerPrefs.SetInt("CurrentTank", 1);
 		t_34 tank = Level();
 		TankEnemy enemy = Place(Enemies[0], 12).GetComponentInChildren<TankEnemy>();
-		Press("Jump");
+		Click("BulletButton");
+		Host.Frame();
 		Assert.Equal(6, tank.currentAmmo);
 		Assert.False(Find<Button>("BulletButton").interactable);
 		Press("Jump");

@@ -2,8 +2,8 @@
  * The start. It does the engine's part: registers the game's scenes, loads the logo and runs the
  * frames, reading typed commands from standard input, one a line, until the input ends or the game
  * quits. It shows the screen as text: each scene as it loads, and after each wait the objects that
- * came onto the screen or left it, the texts and sliders on screen and the settings and saved values
- * that changed. An object is on screen while it is active and neither it nor a parent has shrunk away.
+ * came onto the screen or left it, the texts, sliders and GUI on screen and the settings and saved
+ * values that changed. An object is on screen while it is active and neither it nor a parent has shrunk away.
  */
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,7 @@ public static class Program {
 	static readonly Dictionary<string, int> came = new Dictionary<string, int>(), left = new Dictionary<string, int>();
 	static HashSet<GameObject> onScreen = new HashSet<GameObject>(ReferenceEqualityComparer.Instance);
 	static bool loaded;
+	static string gui = "";
 
 	public static void Main() {
 		Scenes.Register();
@@ -119,7 +120,9 @@ public static class Program {
 		PrintCounts("+ ", came);
 		PrintCounts("- ", left);
 		foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>()) Changed(text, text.text);
-		foreach (string drawn in GUI.drawn) Console.WriteLine("GUI: " + drawn.Replace("\n", " "));
+		string drawn = string.Join(" ", GUI.drawn).Replace("\n", " ");
+		if (drawn != "" && drawn != gui) Console.WriteLine("GUI: " + drawn);
+		gui = drawn;
 		foreach (Slider slider in UnityEngine.Object.FindObjectsOfType<Slider>()) Changed(slider, Format(slider.value));
 		Settings(true);
 	}

@@ -93,7 +93,7 @@ public static class Scenes {
 		return box;
 	}
 
-	/// <summary>A particle effect: a one-shot one, with a lifetime, goes once played; smoke and fire stay.</summary>
+	/// <summary>A particle effect: a one-shot one, with a lifetime, goes once played; lasting smoke and fire stay.</summary>
 	static GameObject Effect(string name, float lifetime = 1) {
 		GameObject effect = Prefab(name, typeof(ParticleSystem));
 		effect.GetComponent<ParticleSystem>().lifetime = lifetime;
@@ -263,15 +263,16 @@ public static class Scenes {
 			Stat(panel.updateObject, dialog, tank, "Speed", "Speed ", " km/h", 500 - 50 * tank, new float[] { 600, 700, 800 }, new float[] { 300, 500, 800 }, costs);
 			Stat(panel.updateObject, dialog, tank, "Damage", "Damage ", "", 20 + 10 * tank, new float[] { 30 + 10 * tank, 40 + 10 * tank, 50 + 10 * tank }, new float[] { 400, 600, 900 }, costs);
 			Stat(panel.updateObject, dialog, tank, "Mass", "Armour ", " t", 3 + tank, new float[] { 4 + tank, 5 + tank, 6 + tank }, new float[] { 200, 300, 400 }, costs);
+			TankSecondUpdate flamethrower = Ui("FlamethrowerUpgrade" + tank, panel.updateObject, typeof(Image), typeof(Button), typeof(TankSecondUpdate)).GetComponent<TankSecondUpdate>();
+			flamethrower.tankNumber = tank;
+			flamethrower.updateName = "Firethrower";
+			flamethrower.costString = " coins";
+			flamethrower.setupString = "Installed";
+			flamethrower.updateCost = 1000;
+			flamethrower.text = Txt("FlamethrowerText" + tank, flamethrower.gameObject, "Flamethrower");
+			flamethrower.costText = Txt("FlamethrowerCost" + tank, flamethrower.gameObject, flamethrower.setupString);
+			flamethrower.GetComponent<Button>().onClick.AddListener(flameDialog, "Dialog", flamethrower);
 		}
-		TankSecondUpdate flamethrower = Ui("FlamethrowerUpgrade", GameObject.Find("Upgrades0"), typeof(Image), typeof(Button), typeof(TankSecondUpdate)).GetComponent<TankSecondUpdate>();
-		flamethrower.updateName = "Firethrower";
-		flamethrower.costString = " coins";
-		flamethrower.setupString = "Installed";
-		flamethrower.updateCost = 1000;
-		flamethrower.text = Txt("FlamethrowerText", flamethrower.gameObject, "Flamethrower");
-		flamethrower.costText = Txt("FlamethrowerCost", flamethrower.gameObject, flamethrower.setupString);
-		flamethrower.GetComponent<Button>().onClick.AddListener(flameDialog, "Dialog", flamethrower);
 		select.startButton = Btn("StartButton", hangar, loader, "LoadCurrentScene");
 		Button endTraining = Btn("EndTrainingButton", hangar, hangarStart, "EndTraining");
 		endTraining.onClick.AddListener(achievements, "Achivement", 1);
@@ -484,6 +485,7 @@ public static class Scenes {
 		bullet.keyButton = "Jump";
 		bullet.currentButton = bullet.GetComponent<Button>();
 		bullet.currentButton.onClick.AddListener(bullet, "Cooldown");
+		bullet.gameObject.AddComponent<CnControls.SimpleButton>().ButtonName = "Jump";
 		GameObject supports = Ui("SupportButtons", controls, typeof(Image), typeof(ButtonHide));
 		supports.GetComponent<ButtonHide>().firstSupportName = "AirplaneAmount";
 		supports.GetComponent<ButtonHide>().secondSupportName = "ContinueAmount";
@@ -580,7 +582,7 @@ public static class Scenes {
 			bullet.GetComponent<BulletPhysics>().gunBullet = true;
 			bullet.GetComponent<BulletPhysics>().randomDirection = new Vector2(-12, -6);
 			soldierBullet = Shell("SoldierBullet", false, 2, player, flash, 40);
-			flame = Shell("Flame", true, 15, enemies, fire, 15);
+			flame = Shell("Flame", true, 15, enemies, Effect("Fire"), 15);
 			flame.GetComponent<BulletPhysics>().fireThrowerBullet = true;
 			grenade = Shell("Grenade", false, 5, player, Blast("GrenadeBlast", 4, 10, 0, true, playerLayer, enemyLayer, soldierLayer), 0);
 			grenade.GetComponent<BulletPhysics>().force = new Vector2(100, 0);

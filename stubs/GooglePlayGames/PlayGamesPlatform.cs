@@ -1,13 +1,11 @@
 /*
  * Stand-in for the Google Play Games sign-in plugin. No sign-in service can be reached here:
- * Activate marks the platform active, and Social's local platform signs the player in. The vendor
+ * Activate does nothing, and Social's local platform signs the player in. The vendor
  * types that the plugin files in src/ name, and that no job calls, are empty declarations.
  */
 namespace GooglePlayGames {
 	public static class PlayGamesPlatform {
-		public static bool active { get; private set; }
-
-		public static void Activate() { active = true; }
+		public static void Activate() { }
 	}
 }
 

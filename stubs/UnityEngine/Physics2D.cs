@@ -49,7 +49,6 @@ namespace UnityEngine {
 
 	public struct JointMotor2D {
 		public float motorSpeed;
-		public float maxMotorTorque;
 	}
 
 	public class WheelJoint2D : Behaviour {

@@ -97,7 +97,12 @@ namespace UnityEngine.UI {
 	}
 
 	public class Scrollbar : Selectable {
-		public float value;
+		float current;
+
+		public float value {
+			get { return current; }
+			set { current = Mathf.Clamp01(value); }
+		}
 		public float size;
 	}
 
