@@ -1,6 +1,7 @@
 /*
- * Small replacement for CN Controls' input manager, the on-screen joystick and buttons: it hands
- * each query on to UnityEngine.Input, where the host holds buttons and sets axes.
+ * Small replacement for CN Controls' input manager, behind the on-screen joystick and buttons: it
+ * hands each query on to UnityEngine.Input, where the host and SimpleButton hold buttons and the
+ * host sets axes.
  */
 using UnityEngine;
 
