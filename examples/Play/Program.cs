@@ -3,7 +3,8 @@
  * frames, reading typed commands from standard input, one a line, until the input ends or the game
  * quits. It shows the screen as text: each scene as it loads, and after each wait the objects that
  * came onto the screen or left it, the texts, sliders and GUI on screen and the settings and saved
- * values that changed. An object is on screen while it is active and neither it nor a parent has shrunk away.
+ * values that changed. An object is on screen while it is active and neither it nor a parent has
+ * shrunk away.
  */
 using System;
 using System.Collections.Generic;
