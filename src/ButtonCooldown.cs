@@ -45,6 +45,7 @@ public class ButtonCooldown : MonoBehaviour {
 			}
 			if (player.currentAmmo > 0) {
 				cooldownTime = PlayerPrefs.GetFloat ("FireRate");
+				currentButton.interactable = !cooldown;
 			} else {
 				currentButton.interactable = false;
 			}

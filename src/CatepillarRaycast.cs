@@ -11,6 +11,8 @@ public class CatepillarRaycast : MonoBehaviour {
                           
 	void Update () {
 		hit = Physics2D.Raycast (transform.position, Vector3.down, distance);
-		target.position = hit.point;
+		if (hit) {
+			target.position = hit.point;
+		}
 	}
 }

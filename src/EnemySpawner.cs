@@ -65,7 +65,7 @@ public class EnemySpawner : MonoBehaviour {
                         newRotation = prefabs[randomPrefab].transform.rotation;
                     }
                     
-                    if (hit.transform.gameObject.layer == 8) {
+                    if (hit && hit.transform.gameObject.layer == 8) {
                         GameObject clone = Instantiate(prefabs[randomPrefab], hit.point + hit.normal * offset, newRotation) as GameObject;
                         if (parentIsHit) {
                             clone.transform.parent = hit.transform;
@@ -79,18 +79,20 @@ public class EnemySpawner : MonoBehaviour {
     }
 
     public void Spawn () {
+        RandomPosition = new Vector2(Random.Range(-randomPosition.x, randomPosition.x), Random.Range(-randomPosition.y, randomPosition.y));
+        transform.localPosition = new Vector2(RandomPosition.x, RandomPosition.y);
+        
+        randomPrefab = Random.Range(0, prefabs.Length);
+        
+        hit = Physics2D.Raycast(transform.position, transform.TransformDirection(Vector2.down), distance, raycastMask);
+        
         if (prefabToHitAngle) {
             newRotation = Quaternion.FromToRotation(Vector2.up, hit.normal);
         } else {
             newRotation = prefabs[randomPrefab].transform.rotation;
         }
         
-        RandomPosition = new Vector2(Random.Range(-randomPosition.x, randomPosition.x), Random.Range(-randomPosition.y, randomPosition.y));
-        transform.localPosition = new Vector2(RandomPosition.x, RandomPosition.y);
-        
-        randomPrefab = Random.Range(0, prefabs.Length);
-        
-        if (hit.transform.gameObject.layer == 8) {
+        if (hit && hit.transform.gameObject.layer == 8) {
             Instantiate(prefabs[randomPrefab], hit.point + hit.normal * offset, newRotation);
         }
     }

@@ -48,7 +48,7 @@ public class HumanEnemy : MonoBehaviour {
 	void Update () {
 
 
-		hit = Physics2D.CircleCast (raycastTransform.position, raycastDistance, raycastTransform.forward, raycastRadius, AIRaycastMask); //the basic raycast
+		hit = Physics2D.CircleCast (raycastTransform.position, raycastRadius, raycastTransform.forward, raycastDistance, AIRaycastMask); //the basic raycast
 	
 		if (hit && health > 0 && !burning && hit.transform.GetComponentInParent<t_34>()) { //hit check
 			if (ThrowingGrenade && !throwingGrenade && !burning){ //throw grenade chance
@@ -121,13 +121,14 @@ public class HumanEnemy : MonoBehaviour {
 		if (other.gameObject.tag == "PlayerCollider") {
 			if (other.gameObject.GetComponentInParent<Rigidbody2D> ().velocity.sqrMagnitude > 5) {
 				health = 0;
-				if (burning) {
+				if (burning && enabled) {
 					GameObject ragdoll = Instantiate (burningRagdoll, transform.position, transform.rotation) as GameObject;
 					foreach(MeshRenderer mesh in ragdoll.GetComponentsInChildren<MeshRenderer> ()){
 						mesh.material.color = burningColor;
 					}
 					Instantiate (coin, transform.position, coin.transform.rotation);
 					DestroyObject (gameObject);
+					enabled = false;
 				}
 			}
 		}

@@ -53,7 +53,7 @@ public class TankEnemy : MonoBehaviour {
 	}
 
 	void Update () {
-		hit = Physics2D.CircleCast(raycastTransform.position, raycastDistance, raycastTransform.forward, raycastRadius, AIRaycastMask);
+		hit = Physics2D.CircleCast(raycastTransform.position, raycastRadius, raycastTransform.forward, raycastDistance, AIRaycastMask);
 		if (hit && health > 0 && hit.transform.gameObject.GetComponentInParent<t_34>() && Time.time > nextShot && hit.transform.gameObject.GetComponentInParent<t_34>().health > 0) {
 			nextShot = Time.time + fireRate;
 			Instantiate(bullet, bulletTransform.position, bulletTransform.rotation);

@@ -89,10 +89,12 @@ public class TankSelectButton : MonoBehaviour {
 	public void LeftTransform () {
 		left = true;
 		right = false;
+		start = false;
 	}
 	public void RightTransform () {
 		left = false;
 		right = true;
+		start = false;
 	}
 	public void StartTransform () {
 		left = false;

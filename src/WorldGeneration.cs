@@ -72,9 +72,11 @@ public class WorldGeneration : MonoBehaviour {
 		if (Vector3.Distance(camera.transform.position, terrainPivot.transform.position) < 200 && camera != null) {
 			block.transform.position = blockPosition.transform.position;
 			terrainDestroyer.transform.position = terrainDestroyerSpawner.transform.position;
+			if (!generation) {
+				Invoke("GenerateTerrain", 0.2f);
+				Invoke("UpdateInt", 0.2f);
+			}
 			generation = true;
-			Invoke("GenerateTerrain", 0.2f);
-			Invoke("UpdateInt", 0.2f);
 		}
 	}
 }

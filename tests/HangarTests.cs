@@ -26,6 +26,8 @@ public class HangarTests : Game {
 	[Fact]
 	public void TankChoice_WrapsAroundLocksUnownedTanksAndSlides() {
 		Load("Menu");
+		Click("HangarButton");
+		Host.Run(1);
 		TankSelectButton heavy = Find<TankSelectButton>("TankEntry1");
 		Vector3 start = heavy.transform.position;
 		Click("TankLeft");
@@ -41,6 +43,9 @@ public class HangarTests : Game {
 		Assert.Equal(0, PlayerPrefs.GetInt("CurrentTank"));
 		Assert.True(Find<Button>("StartButton").interactable);
 		Assert.Equal(start.x, heavy.transform.position.x, 1);
+		Click("TankLeft");
+		Host.Run(1);
+		Assert.Equal(heavy.leftTransform.position.x, heavy.transform.position.x, 1);
 		Click("HangarLeft");
 		Assert.Equal(1, PlayerPrefs.GetInt("HangarCurrentTank"));
 	}

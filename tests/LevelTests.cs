@@ -30,6 +30,13 @@ public class LevelTests : Game {
 		Host.Frame();
 		Assert.True(first == null);
 		Assert.Single(All<TerrainPrefab>());
+		WorldGeneration world = Find<WorldGeneration>("World");
+		world.camera = new GameObject("View");
+		for (int frame = 0; frame < 30; frame++) {
+			world.camera.transform.position = world.terrainPivot.transform.position;
+			Host.Frame();
+		}
+		Assert.Equal(1000 + 3 * 500, world.terrainPivot.transform.position.x);
 	}
 
 	[Fact]
@@ -43,6 +50,9 @@ public class LevelTests : Game {
 		});
 		Assert.Equal(0.5f, GameObject.Find("GrassTuft0").transform.localScale.y, 2);
 		Assert.Equal(1, GameObject.Find("GrassTuft2").transform.localScale.y, 2);
+		int trees = All<Tree>().Length;
+		Assert.Equal("", Log(() => { Place(Find<WorldGeneration>("World").treeSpawner, 900, 100); Host.Run(1); }, true));
+		Assert.Equal(trees, All<Tree>().Length);
 		Assert.NotNull(GameObject.Find("Controls(Clone)"));
 		Assert.NotNull(GameObject.Find("BackgroundCamera(Clone)"));
 	}
@@ -78,6 +88,9 @@ public class LevelTests : Game {
 		Assert.Equal(tank.transform.position.x + 10, GameObject.Find("CameraTarget").transform.position.x, 0);
 		Assert.InRange(GameObject.Find("MainCamera").transform.position.x - tank.transform.position.x, 8, 10);
 		Assert.InRange(GameObject.Find("BackgroundCamera(Clone)").transform.position.x, tank.transform.position.x - 8, tank.transform.position.x);
+		tank.transform.position += new Vector3(0, 20, 0);
+		Host.Frame();
+		Assert.InRange(GameObject.Find("TrackPoint0").transform.position.y, 10, 30);
 	}
 
 	[Fact]
@@ -94,6 +107,12 @@ public class LevelTests : Game {
 		Host.Run(1);
 		Assert.Equal(60 - 30 - 10, enemy.health);
 		Host.Run(1.1f);
+		Assert.True(Find<Button>("BulletButton").interactable);
+		tank.currentAmmo = 0;
+		Host.Frame();
+		Assert.False(Find<Button>("BulletButton").interactable);
+		Place(Spawned(Find<WorldGeneration>("World").ammoSpawner)[0], tank.transform.position.x, 1);
+		Host.Run(0.1f);
 		Assert.True(Find<Button>("BulletButton").interactable);
 	}
 
@@ -208,6 +227,9 @@ public class LevelTests : Game {
 	[Fact]
 	public void Soldier_ShootsInRangeThrowsGrenadesAndDiesWithRagdollSoundAndCoin() {
 		t_34 tank = Level();
+		Place(Enemies[3], -15);
+		Host.Run(2.5f);
+		Assert.Equal(0, Count("SoldierBullet(Clone)"));
 		HumanEnemy soldier = Place(Enemies[3], 15).GetComponent<HumanEnemy>();
 		Host.Run(2.5f);
 		Assert.True(tank.health < 60);
@@ -226,11 +248,13 @@ public class LevelTests : Game {
 		t_34 tank = Level();
 		HumanEnemy standing = Place(Enemies[3], 2).GetComponent<HumanEnemy>();
 		HumanEnemy ahead = Place(Enemies[3], 12).GetComponent<HumanEnemy>();
+		Place(Enemies[3], 13).GetComponent<HumanEnemy>().Burn();
 		Host.Run(0.2f);
 		Assert.Equal(20, standing.health);
 		Input.SetAxis("Horizontal", 1);
 		Host.Run(1.2f);
 		Assert.True(ahead == null);
+		Assert.Equal(1, Count("BurningRagdoll(Clone)"));
 		Assert.NotEqual(0, Count("BloodSplash(Clone)"));
 	}
 

@@ -654,6 +654,7 @@ public static class Scenes {
 			human.raycastDistance = 25;
 			human.AIRaycastMask = 1 << playerLayer;
 			human.raycastTransform = At(Make("Eye", go), 0, 1.5f).transform;
+			human.raycastTransform.localRotation = Quaternion.Euler(0, -90, 0);
 			human.idle = Clip(go, "soldier-idle", 1);
 			human.shot = Clip(go, "soldier-shot", 0.2f);
 			human.throwGrenade = Clip(go, "soldier-grenade", 1.3f);
@@ -714,6 +715,7 @@ public static class Scenes {
 			enemy.firePosition = At(Make("FirePosition", body), 1, 1).transform;
 			enemy.AIRaycastMask = 1 << playerLayer;
 			enemy.raycastTransform = Make("Eye", body).transform;
+			enemy.raycastTransform.localRotation = Quaternion.Euler(0, -90, 0);
 			enemy.bullet = enemyShell;
 			enemy.shotParticle = flash;
 			enemy.bulletTransform = At(Make("Barrel", body), -3.5f, 0.5f, 172).transform;
