@@ -37,7 +37,9 @@ public class ContinueGame : MonoBehaviour {
 	}
 	
 	public void Enable() {
-		PlayerPrefs.SetFloat("ContinueAmount", PlayerPrefs.GetFloat("ContinueAmount") - 1);
+		if(!enable) {
+			PlayerPrefs.SetFloat("ContinueAmount", PlayerPrefs.GetFloat("ContinueAmount") - 1);
+		}
 		enable = true;
 	}
 }

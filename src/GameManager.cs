@@ -53,7 +53,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	void Update () {
-		collectedCoins = Mathf.Round(Mathf.Lerp(collectedCoins, PlayerPrefs.GetFloat("CollectedCoins"), Time.deltaTime * 15));
+		collectedCoins = Mathf.Lerp(collectedCoins, PlayerPrefs.GetFloat("CollectedCoins"), Time.deltaTime * 15);
 		AudioListener.volume = PlayerPrefs.GetFloat("SoundVolume");
 	}
 	

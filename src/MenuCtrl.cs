@@ -20,6 +20,12 @@ public class MenuCtrl : MonoBehaviour {
 		}
 	}
 
+	void Update() {
+		if (ASync != null) {
+			slider.size = ASync.progress;
+		}
+	}
+
 	public void LoadCurrentScene() {
 		ASync = SceneManager.LoadSceneAsync (SceneName); //load async
 		if (ASync != null) {

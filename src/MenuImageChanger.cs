@@ -18,7 +18,7 @@ public class MenuImageChanger : MonoBehaviour {
 	private bool check;
 	// Use this for initialization
 	void Start () {
-		currentImage = Random.Range (0, images.Length - 1);
+		currentImage = Random.Range (0, images.Length);
 		foreach(RectTransform image in images){
 			image.gameObject.SetActive (false);
 		}

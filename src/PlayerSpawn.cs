@@ -27,7 +27,7 @@ public class PlayerSpawn : MonoBehaviour {
 		
 		} else {
 		
-			newRotation = prefabs [randomPrefab].transform.rotation;
+			newRotation = prefabs [PlayerPrefs.GetInt ("CurrentTank")].transform.rotation;
 		
 		}
       

@@ -34,8 +34,12 @@ public class SaveSettings : MonoBehaviour {
                     soundVolumeSlider = GameObject.Find("SoundScrollbar").GetComponent<Scrollbar>();
                 }
             }
-            PlayerPrefs.SetFloat("MusicVolume", musicVolumeSlider.value);
-            PlayerPrefs.SetFloat("SoundVolume", soundVolumeSlider.value);
+            if (musicVolumeSlider) {
+                PlayerPrefs.SetFloat("MusicVolume", musicVolumeSlider.value);
+            }
+            if (soundVolumeSlider) {
+                PlayerPrefs.SetFloat("SoundVolume", soundVolumeSlider.value);
+            }
         }
     }
 }

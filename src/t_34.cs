@@ -128,7 +128,7 @@ public class t_34 : MonoBehaviour {
 
 		startHealth = health;
 
-		gameObject.AddComponent<AudioSource> ().clip = moveAudio;
+		GetComponent<AudioSource> ().clip = moveAudio;
 		GetComponent<AudioSource> ().Play ();
 		GetComponent<AudioSource> ().loop = true;
 
@@ -196,7 +196,7 @@ public class t_34 : MonoBehaviour {
 		gameManager.healthSlider.GetComponent<Slider> ().value = Mathf.Lerp(gameManager.healthSlider.GetComponent<Slider> ().value, health, 10f * Time.deltaTime);
 		gameManager.healthImage.color = Color.Lerp(lowHealthColor, fullHealthColor, gameManager.healthSlider.GetComponent<Slider> ().value / gameManager.healthSlider.GetComponent<Slider> ().maxValue);
 		
-		gameManager.coinText.GetComponent<Text> ().text = string.Empty + gameManager.collectedCoins;
+		gameManager.coinText.GetComponent<Text> ().text = string.Empty + Mathf.Round(gameManager.collectedCoins);
 
 		gameManager.ammoText.text = "" + currentAmmo;
 
