@@ -63,7 +63,7 @@ public class BulletPhysics : MonoBehaviour {
 					Destroy (gameObject);
 				}
 				if (hit.transform.gameObject.layer == 8 && dirtExplosion) {
-					Instantiate (dirtExplosion, (Vector3)(hit.point + hit.normal * dirtExplosionOffset), Quaternion.FromToRotation (Vector2.up, hit.normal));
+					Instantiate (dirtExplosion, hit.point + hit.normal * dirtExplosionOffset, Quaternion.FromToRotation (Vector2.up, hit.normal));
 					Destroy(gameObject);
 				}
 				if (hit.transform.gameObject.layer == 14 && bloodSplash) {
@@ -115,7 +115,7 @@ public class BulletPhysics : MonoBehaviour {
 					Destroy (gameObject);
 				}
 				if (hit.transform.gameObject.layer == 8 && dirtExplosion) {
-					Instantiate (dirtExplosion, (Vector3)(hit.point + hit.normal * dirtExplosionOffset), Quaternion.FromToRotation (Vector2.up, hit.normal));
+					Instantiate (dirtExplosion, hit.point + hit.normal * dirtExplosionOffset, Quaternion.FromToRotation (Vector2.up, hit.normal));
 					Destroy(gameObject);
 				}
 			}
@@ -143,7 +143,7 @@ public class BulletPhysics : MonoBehaviour {
 			}
 			if (hit.transform.gameObject.layer == 8) {
 				if (dirtExplosion) {
-					Instantiate (dirtExplosion, (Vector3)(hit.point + hit.normal * dirtExplosionOffset), Quaternion.FromToRotation (Vector2.up, hit.normal));
+					Instantiate (dirtExplosion, hit.point + hit.normal * dirtExplosionOffset, Quaternion.FromToRotation (Vector2.up, hit.normal));
 				}
 				Destroy(gameObject);
 			}

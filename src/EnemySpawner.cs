@@ -66,7 +66,7 @@ public class EnemySpawner : MonoBehaviour {
                     }
                     
                     if (hit && hit.transform.gameObject.layer == 8) {
-                        GameObject clone = Instantiate(prefabs[randomPrefab], hit.point + hit.normal * offset, newRotation) as GameObject;
+                        GameObject clone = Instantiate(prefabs[randomPrefab], hit.point + hit.normal * offset, newRotation);
                         if (parentIsHit) {
                             clone.transform.parent = hit.transform;
                         }

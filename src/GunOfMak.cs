@@ -40,7 +40,7 @@ public class GunOfMak : MonoBehaviour {
 		if(CanAttack){
 			shootCoolDown = shootingRate;
 
-			Transform bulletInstance = Instantiate(Bullet) as Transform;
+			Transform bulletInstance = Instantiate(Bullet);
 
 			bulletInstance.position = transform.position;
 		}

@@ -42,7 +42,7 @@ public class GunOfTank : MonoBehaviour {
 		if(CanAttack){
 			shootCoolDown = shootingRate;
 			
-			Transform bulletInstance = Instantiate(Bullet) as Transform;
+			Transform bulletInstance = Instantiate(Bullet);
 
 			bulletInstance.position = transform.position;
 

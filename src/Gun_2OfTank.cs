@@ -41,7 +41,7 @@ public class Gun_2OfTank : MonoBehaviour {
 		if(CanAttack){
 			shootCoolDown = shootingRate;
 			
-			Transform bulletInstance = Instantiate(Bullet) as Transform;
+			Transform bulletInstance = Instantiate(Bullet);
 			
 			bulletInstance.position = transform.position;
 

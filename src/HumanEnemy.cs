@@ -84,7 +84,7 @@ public class HumanEnemy : MonoBehaviour {
 
 		if (burning) { //burining dead
 			if (health <= 0) {
-				GameObject ragdoll = Instantiate (burningRagdoll, transform.position, transform.rotation) as GameObject;
+				GameObject ragdoll = Instantiate (burningRagdoll, transform.position, transform.rotation);
 				Instantiate(deadSounds[Random.Range(0,deadSounds.Length)], transform.position, transform.rotation);
 				foreach(MeshRenderer mesh in ragdoll.GetComponentsInChildren<MeshRenderer> ()){
 					mesh.material.color = burningColor;
@@ -97,7 +97,7 @@ public class HumanEnemy : MonoBehaviour {
 				mesh.material.color = Color.Lerp (mesh.material.color, burningColor, 20 * Time.deltaTime);
 			}
 			if (!burnParticle) {
-				GameObject burnParticleType = Instantiate (burningParticle, transform.position, transform.rotation) as GameObject;
+				GameObject burnParticleType = Instantiate (burningParticle, transform.position, transform.rotation);
 				burnParticleType.transform.parent = transform;
 				Invoke("BurningDead", burningDead.length / 0.7f);
 				burnParticle = true;
@@ -122,7 +122,7 @@ public class HumanEnemy : MonoBehaviour {
 			if (other.gameObject.GetComponentInParent<Rigidbody2D> ().velocity.sqrMagnitude > 5) {
 				health = 0;
 				if (burning && enabled) {
-					GameObject ragdoll = Instantiate (burningRagdoll, transform.position, transform.rotation) as GameObject;
+					GameObject ragdoll = Instantiate (burningRagdoll, transform.position, transform.rotation);
 					foreach(MeshRenderer mesh in ragdoll.GetComponentsInChildren<MeshRenderer> ()){
 						mesh.material.color = burningColor;
 					}
@@ -154,7 +154,7 @@ public class HumanEnemy : MonoBehaviour {
 	}
 
 	void BurningDead(){
-		GameObject ragdoll = Instantiate (burningRagdoll, transform.position, transform.rotation) as GameObject;
+		GameObject ragdoll = Instantiate (burningRagdoll, transform.position, transform.rotation);
 		foreach(MeshRenderer mesh in ragdoll.GetComponentsInChildren<MeshRenderer> ()){
 			mesh.material.color = burningColor;
 		}

@@ -38,7 +38,7 @@ public class MachineGun : MonoBehaviour {
 			currentFill += 0.05f;
 			nextShot = Time.time + fireRate;
 			Instantiate (bullet, bulletTransform.position, bulletTransform.rotation);
-			GameObject flash = Instantiate (muzzleFlash, bulletTransform.position, bulletTransform.rotation) as GameObject;
+			GameObject flash = Instantiate (muzzleFlash, bulletTransform.position, bulletTransform.rotation);
 			flash.transform.parent = bulletTransform.transform;
 		}
 

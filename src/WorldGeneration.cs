@@ -28,10 +28,10 @@ public class WorldGeneration : MonoBehaviour {
 		randomTerrain = Random.Range(0,4);
 		lastRandomTerrain = randomTerrain;
 
-		GameObject generateTerrain = Instantiate(terrain[randomTerrain], transform.position, transform.rotation) as GameObject;
+		GameObject generateTerrain = Instantiate(terrain[randomTerrain], transform.position, transform.rotation);
 		generateTerrain.transform.parent = transform;
 			
-		GameObject skyboxObj = Instantiate(skybox, transform.position, transform.rotation) as GameObject;
+		GameObject skyboxObj = Instantiate(skybox, transform.position, transform.rotation);
 		skyboxObj.transform.parent = generateTerrain.transform;
 		
 		Instantiate(enemySpawner, transform.position + transform.TransformDirection(new Vector2(250, 100)), transform.rotation);
@@ -46,10 +46,10 @@ public class WorldGeneration : MonoBehaviour {
 	void GenerateTerrain () {
 		if (generation == true) {
 			randomTerrain = Random.Range(0,4);
-			GameObject generateTerrain = Instantiate(terrain[lastRandomTerrain], terrainPivot.transform.position, transform.rotation) as GameObject;
+			GameObject generateTerrain = Instantiate(terrain[lastRandomTerrain], terrainPivot.transform.position, transform.rotation);
 			generateTerrain.transform.parent = transform;
 			
-			GameObject skyboxObj = Instantiate(skybox, terrainPivot.transform.position, transform.rotation) as GameObject;
+			GameObject skyboxObj = Instantiate(skybox, terrainPivot.transform.position, transform.rotation);
 			skyboxObj.transform.parent = generateTerrain.transform;
 			Instantiate(enemySpawner, terrainPivot.transform.position + terrainPivot.transform.TransformDirection(new Vector2(250, 100)), transform.rotation);
 			Instantiate(ammoSpawner, terrainPivot.transform.position + terrainPivot.transform.TransformDirection(new Vector2(250, 100)), transform.rotation);

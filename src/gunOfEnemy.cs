@@ -34,7 +34,7 @@ public class gunOfEnemy : MonoBehaviour {
 			fire = true;
 			shooting.SetBool ("fire", fire);
 			shootCoolDown = shootingRate;
-			var bulletTransform = (Transform)Instantiate(Bullet);
+			var bulletTransform = Instantiate(Bullet);
 			bulletTransform.position = transform.position;
 		}
 	}

@@ -38,7 +38,7 @@ public class gunOfMarder_2 : MonoBehaviour {
 			soldier.SetBool ("fire", fire);
 			shootCoolDown = shootingRate;
 			// The bullet keeps its prefab rotation; only the position is set.
-			var bulletTransform = (Transform)Instantiate(Bullet);
+			var bulletTransform = Instantiate(Bullet);
 			bulletTransform.position = transform.position;
 		}
 	}

@@ -224,7 +224,7 @@ public class t_34 : MonoBehaviour {
 			lowHealthSprite.GetComponent<MeshRenderer> ().enabled = false;
 
 			if (middleHealthParticles == false) {
-				GameObject smoke = Instantiate (smokeParticle, smokePosition.position, smokePosition.rotation) as GameObject;
+				GameObject smoke = Instantiate (smokeParticle, smokePosition.position, smokePosition.rotation);
 				smoke.transform.parent = smokePosition.transform;
 				middleHealthParticles = true;
 			}
@@ -237,7 +237,7 @@ public class t_34 : MonoBehaviour {
 			lowHealthSprite.GetComponent<MeshRenderer> ().enabled = true;
 
 			if (lowHealthParticles == false) {
-				GameObject fire = Instantiate(fireParticle, firePosition.position, firePosition.rotation) as GameObject;
+				GameObject fire = Instantiate(fireParticle, firePosition.position, firePosition.rotation);
 				fire.transform.parent = firePosition.transform;
 				lowHealthParticles = true;
 			}
@@ -262,7 +262,7 @@ public class t_34 : MonoBehaviour {
 			lowHealthSprite.GetComponent<MeshRenderer> ().enabled = true;
 			if (deadParticles == false) {
 				Instantiate(explosionParticle, transform.position, explosionParticle.transform.rotation);
-				GameObject smoke = Instantiate(bigSmokeParticle, transform.position, bigSmokeParticle.transform.rotation) as GameObject;
+				GameObject smoke = Instantiate(bigSmokeParticle, transform.position, bigSmokeParticle.transform.rotation);
 				smoke.transform.parent = gameObject.transform;
 				deadParticles = true;
 				}
