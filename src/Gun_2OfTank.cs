@@ -21,8 +21,7 @@ public class Gun_2OfTank : MonoBehaviour {
 			shootCoolDown -= Time.deltaTime;
 		}
 
-		bool fire1 = Input.GetButtonDown("Fire2");
-		if(fire1){
+		if(Input.GetButtonDown("Fire2")){
 			Attack();
 		} else {
 			fire_2 = false;

@@ -27,8 +27,6 @@ public class HangarTankSelect : MonoBehaviour {
 
 			tank.gameObject.SetActive(true);
 
-			Transform[] tr = tank.GetComponentsInChildren<Transform>();
-
 			fadeImage.color = normalColor;
 
 			foreach(RectTransform otherTank in tanks){

@@ -30,7 +30,6 @@ public class TankSelect : MonoBehaviour {
 		foreach (RectTransform obj in tanks) {
 			currentTank = PlayerPrefs.GetInt(prefsName);
 			obj.gameObject.SetActive(true);
-			Transform[] childs = obj.GetComponentsInChildren<Transform>();
 			fadeImage.color = normalColor;
 
 			foreach (RectTransform objTransform in tanks) {

@@ -33,14 +33,11 @@ public class TankStats : MonoBehaviour {
 
 	float currentSliderValue;
 
-	float valueFloat;
-
 	void Awake(){
 		currentValue = PlayerPrefs.GetInt(tankNumber + updateName + "CurrentValue");
 
 		if(currentValue > 0){
-			valueFloat = currentValue;
-			currentSliderValue = 1/updateCount * valueFloat;
+			currentSliderValue = 1/updateCount * currentValue;
 
 			text.text = updateText + Mathf.Round(textUpdateValue[currentValue - 1] * updateMultiplier) + secondUpdateText;
 			costText.text = CostText + Mathf.Round(updateCost[currentValue - 1] * costMultiplier);
@@ -71,8 +68,7 @@ public class TankStats : MonoBehaviour {
 			PlayerPrefs.SetInt(tankNumber + updateName + "CurrentValue", PlayerPrefs.GetInt(tankNumber + updateName + "CurrentValue") + value);
 			PlayerPrefs.SetFloat("CollectedCoins", PlayerPrefs.GetFloat("CollectedCoins") - Mathf.Round(cost * costMultiplier));
 			
-			valueFloat = currentValue;
-			currentSliderValue = 1/updateCount * valueFloat;
+			currentSliderValue = 1/updateCount * currentValue;
 			
 			text.text = updateText + Mathf.Round(textUpdateValue[currentValue - 1] * updateMultiplier) + secondUpdateText;
 			costText.text = CostText + Mathf.Round(updateCost[currentValue - 1] * costMultiplier);

@@ -46,10 +46,9 @@ public class camera2D : MonoBehaviour {
 				target = new Vector3 (player.position.x + offset.x, player.position.y + offset.y*1, transform.position.z);
 			}
 
-			    // Closes damping times frame time of the gap each frame: 1.5 × 0.02 closes 3
-			    // percent.
-			    Vector3 currentPosition = Vector3.Lerp(transform.position, target, damping * Time.deltaTime);
-			    transform.position = currentPosition;
+			// Closes damping times frame time of the gap each frame: 1.5 × 0.02 closes 3
+			// percent.
+			transform.position = Vector3.Lerp(transform.position, target, damping * Time.deltaTime);
 		}
 	}
 
