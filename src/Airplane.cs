@@ -11,7 +11,7 @@ public class Airplane : MonoBehaviour {
 	public GameObject bomb;
 	public float bombInterval;
 	private bool bombTime;
-	private float BombTime;
+	private float nextBomb;
 	private bool fly;
 	private Camera2DFollow camera;
 	private Transform airplaneTransform;
@@ -29,8 +29,8 @@ public class Airplane : MonoBehaviour {
 	{
 		transform.Translate (speed, 0, 0);
 		if (fly) {
-			if (Time.time >= BombTime) {
-				BombTime = Time.time + bombInterval;
+			if (Time.time >= nextBomb) {
+				nextBomb = Time.time + bombInterval;
 				Instantiate (bomb, bombTransform.position, bombTransform.rotation);
 			}
 			if (cameraTarget) {

@@ -18,7 +18,7 @@ public class HangarTankSelect : MonoBehaviour {
 	private bool unfade;
 	private bool start;
 
-	int CurrentTank;
+	int lastTank;
 
 	void Start(){
 
@@ -40,8 +40,8 @@ public class HangarTankSelect : MonoBehaviour {
 	}
 
 	void Update() {
-		if(currentTank != CurrentTank){
-			CurrentTank = currentTank;
+		if(currentTank != lastTank){
+			lastTank = currentTank;
 
 			fade = true;
 			unfade = false;

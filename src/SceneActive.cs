@@ -1,19 +1,19 @@
 using UnityEngine;
 
 public class SceneActive : MonoBehaviour {
-    private float ActiveTime;
+    private float nextActiveTime;
     public float activeTime;
     public GameObject[] sceneObjects;
     int currentObject = 0;
 
     void Awake () {
-        ActiveTime = activeTime;
+        nextActiveTime = activeTime;
     }
 
     void FixedUpdate () {
         if (currentObject < sceneObjects.Length) {
-            if (Time.time >= ActiveTime) {
-                ActiveTime = activeTime + Time.time;
+            if (Time.time >= nextActiveTime) {
+                nextActiveTime = activeTime + Time.time;
                 Instantiate(sceneObjects[currentObject], sceneObjects[currentObject].transform.position, sceneObjects[currentObject].transform.rotation);
                 currentObject = currentObject + 1;
             }

@@ -24,7 +24,7 @@ public class TankSelect : MonoBehaviour {
 	bool					fade;
 	bool					unfade;
 	bool					start;
-	int						CurrentTank;
+	int						lastTank;
 
 	void Start () {
 		foreach (RectTransform obj in tanks) {
@@ -44,8 +44,8 @@ public class TankSelect : MonoBehaviour {
 	}
 
 	void Update () {
-		if  (currentTank != CurrentTank) {
-			CurrentTank = currentTank;
+		if  (currentTank != lastTank) {
+			lastTank = currentTank;
 			fade = true;
 			unfade = false;
 			Invoke("Fade", changeTime);
